@@ -1,0 +1,8 @@
+namespace Library
+{
+	public class FloatGraph
+	{
+		public string Description;
+		public float[] Values;
+	}
+}
