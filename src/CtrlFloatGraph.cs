@@ -74,6 +74,7 @@ namespace Library
 			int margin=Font.Height;
 			int width=ClientSize.Width;
 			float height=ClientSize.Height-2*margin;
+			Func<double,float> y_of=v=>margin+height-(float)((v-lo)/(hi-lo))*height;
 			Color grid=ControlPaint.Light(color_of_background);
 			using(Pen pen=new Pen(grid))
 			using(Brush brush=new SolidBrush(grid))
@@ -81,14 +82,14 @@ namespace Library
 				int lines=(int)Math.Round((hi-lo)/unit);
 				for(int i=0;i<=lines;i++)
 				{
-					float y=margin+height-(float)(i*unit/(hi-lo))*height;
+					float y=y_of(lo+i*unit);
 					g.DrawLine(pen,0,y,width,y);
 					g.DrawString(((float)(lo+i*unit)).ToString(),Font,brush,2,y-margin);
 				}
 			}
 			PointF[] points=new PointF[values.Length];
 			for(int i=0;i<values.Length;i++)
-				points[i]=new PointF((i+0.5f)*width/values.Length,margin+height-(float)((values[i]-lo)/(hi-lo))*height);
+				points[i]=new PointF((i+0.5f)*width/values.Length,y_of(values[i]));
 			using(Pen pen=new Pen(ForeColor))
 			using(Brush brush=new SolidBrush(ForeColor))
 			{
