@@ -41,10 +41,8 @@ namespace Library
 		public FormFloatGraph(FormFloatGraphMode the_mode)
 		{
 			InitializeComponent();
-			AssemblyInfo
-				ass=new AssemblyInfo();
 			// All instances of this form share one settings file built from the assembly's RPath.
-			IName=ass.RPath+"LibFormFloatGraph.Init";
+			IName=new AssemblyInfo().RPath+"LibFormFloatGraph.Init";
 			Init=new InitFile();
 			this.the_mode=the_mode;
 			switch(the_mode)
